@@ -54,8 +54,8 @@ namespace SCRİPTS
                     char karakter = sayi[i];
                     if (!rakam.Any(s => s.Contains(karakter)))
                     {
-                        // Each non-digit found drops the final character of the field.
-                        _inputField.text = _inputField.text.Remove(_inputField.text.Length - 1);
+                        // Each non-digit found is dropped from the field.
+                        _inputField.text = _inputField.text.Remove(_inputField.text.IndexOf(karakter), 1);
                     }
                 }
                 // On an empty or unparsable field TryParse leaves secilenSayi at 0, and 0 is
